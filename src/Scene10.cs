@@ -16,7 +16,7 @@ public class Scene10 : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BOTTOM_RIGHT);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BottomRight);
 
         // Clock and ice animators stay off until the truck has arrived, so they start in step with
         // the freeze panel.

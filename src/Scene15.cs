@@ -13,8 +13,7 @@ public class Scene15 : MonoBehaviour {
 	public AudioSource particleSound;
 	bool flag1 =true;
 	void Start () {
-		// DorbeVan members are called as they stand.
-		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.MiddleRight);
+		TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.MiddleRight);
 		iTween.MoveTo(GameObject.Find("helicopter"),iTween.Hash("x",3.61f,"time",3f,"easetype",iTween.EaseType.linear,"onComplete","fallPack1","onCompleteTarget",this.gameObject));
 		GameObject.Find("arm1").GetComponent<Animator>().enabled =false;
 		GameObject.Find("arm2").GetComponent<Animator>().enabled =false;
@@ -83,7 +82,7 @@ public class Scene15 : MonoBehaviour {
 	}
 
 	void goButton(){
-		DorbeVan.ShowUnityAd ();
+		TeldetixAli.ShowUnityAd ();
 		// Scene 0 is the start, so play begins again from the beginning.
 		LoadingScene.SceneNumber=0;
 		UnityEngine.SceneManagement.SceneManager.LoadScene ("LoadingScene");

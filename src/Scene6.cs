@@ -29,7 +29,7 @@ public class Scene6 : MonoBehaviour {
 
     void Start() {
 			#if UNITY_ANDROID
-			    DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.Top);
+			    TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.Top);
 			#elif UNITY_IPHONE
 			   LeadBolt.ShowBannerAdd(LeadBolt.BannerAdPostion.Top);
 			#endif

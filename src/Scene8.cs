@@ -33,7 +33,7 @@ public class Scene8 : MonoBehaviour {
 
 	void Start () {
 	
-		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.top_center);
+		TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.TopCenter);
 
 		StartCoroutine (moveBacKText ());
 

@@ -12,7 +12,7 @@ public class Scene9 : MonoBehaviour {
 	/// </summary>
 	void Start () {
 		StartCoroutine (moveBacKText ());
-		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.bottom_center);
+		TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.BottomCenter);
 	}
 	IEnumerator moveBacKText() {
 		iTween.MoveTo (TextImage, iTween.Hash ("y", 1.4f, "time", 0.5f, "easetype", iTween.EaseType.easeInBounce, "onComplete", "playTextSound", "onCompleteTarget",gameObject));

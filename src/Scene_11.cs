@@ -42,7 +42,7 @@ public class Scene_11 : MonoBehaviour
 	void Start()
 	{
 		// Ad banner pinned to the top right for this scene.
-		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TopRight);
+		TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.TopRight);
 		StartCoroutine (moveBacKText ());
 		indicator.transform.position = indicatorPos [0];
 		// Ping-pongs the arrow over 0.5 s so it keeps bouncing until its position is reset for the

@@ -17,7 +17,7 @@ public class Scene_4_2 : MonoBehaviour
     void Start()
     {
         // Banner pinned to the bottom right in this scene.
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BottomRight);
+        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BottomRight);
         StartCoroutine(moveBacKText());
         Indicator.SetActive(false);
         // No "time" is given, so iTween's default duration applies.

@@ -61,7 +61,7 @@ public class Scene_5 : MonoBehaviour {
 
 	void Start () {
 
-		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.BottomCenter);
+		TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.BottomCenter);
 
 		StartCoroutine (moveBacKText());
 

@@ -33,7 +33,7 @@ public class scene7 : MonoBehaviour
     void Start()
     {
         // Hides the banner advert for this scene.
-        DorbeVan.HideAddBanner();
+        TeldetixAli.HideAddBanner();
 
         // Start parks the pointer over the chocolate button, index 1 of indicatorPos, which
         // therefore needs at least six entries (up to index 5).
