@@ -403,9 +403,7 @@ public class Scene14 : MonoBehaviour {
 
 		for (int i = 0; i < 100; i++)
 		{						
-			// Unlike the other fills, this one uses the stp6 reference instead of finding pack_c6,
-			// so stp6 needs an Image component.
-			stp6.gameObject.GetComponent<Image> ().fillAmount = fill_amnt;
+			GameObject.Find ("pack_c6").gameObject.GetComponent<Image>().fillAmount = fill_amnt;
 
 			fill_amnt = fill_amnt + 0.01f;
 
