@@ -62,7 +62,7 @@ public class scene_2 : MonoBehaviour
 
     public void scene_2_next()
     {
-        Invoke("hello", 1.5f);
+        Invoke("NEXTsCENE", 1.5f);
     }
     public void NEXTsCENE()
     {
