@@ -89,11 +89,15 @@ public class iTween : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A new tween of the same kind replaces the one running on the object.
+	/// A new tween of the same kind replaces the one running on the object; the very same call
+	/// again leaves the running one be, as a script that repeats it every frame expects.
 	/// </summary>
 	static void Launch (GameObject target, string kind, Hashtable args)
 	{
 		foreach (iTween old in target.components.OfType<iTween> ().Where (t => t.kind == kind).ToList ()) {
+			if (old.args.Count == args.Count && args.Keys.Cast<object> ().All (k => Equals (old.args[k], args[k]))) {
+				return;
+			}
 			old.End ();
 		}
 		iTween tween = target.AddComponent<iTween> ();
