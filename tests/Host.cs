@@ -89,6 +89,17 @@ static class Host
 		go.SendMessage ("OnMouseDrag");
 	}
 
+	/// <summary>
+	/// Clicks the go button, which must set the scene number and load the loading screen.
+	/// </summary>
+	public static void Go (GameObject go, int sceneNumber)
+	{
+		Click (go);
+		Assert.Equal (sceneNumber, LoadingScene.SceneNumber);
+		Engine.Frame ();
+		Assert.Equal ("LoadingScene", Engine.sceneName);
+	}
+
 	public static void Trigger (GameObject receiver, GameObject other)
 	{
 		receiver.SendMessage ("OnTriggerEnter", other.GetComponent<Collider> () ?? other.AddComponent<BoxCollider> ());

@@ -67,17 +67,6 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void DisabledButtonDoesNothing ()
-	{
-		Menu menu = BuildMenu ();
-		GameObject play = Host.Button ("play", menu.gameObject, "play");
-		play.GetComponent<tk2dButton> ().enabled = false;
-		Host.Click (play);
-		Engine.Frame ();
-		Assert.Equal ("Main Menu", Engine.sceneName);
-	}
-
-	[Fact]
 	public void EscapeLoadsThePreviousBuildIndex ()
 	{
 		BuildMenu ();

@@ -122,9 +122,6 @@ public class Scene11To12Tests
 		Host.RunUntil (() => go.transform.position.x == 3.61f);
 		Assert.Equal (16, Find ("lines_parent").position.x);
 		Assert.Empty (buttons.Where (On));
-		Host.Click (go);
-		Assert.Equal (14, LoadingScene.SceneNumber);
-		Engine.Frame ();
-		Assert.Equal ("LoadingScene", Engine.sceneName);
+		Host.Go (go, 14);
 	}
 }

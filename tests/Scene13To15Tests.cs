@@ -39,10 +39,7 @@ public class Scene13To15Tests
 	{
 		GameObject go = GameObject.Find ("go");
 		Host.RunUntil (() => go.transform.position.x == x);
-		Host.Click (go);
-		Assert.Equal (sceneNumber, LoadingScene.SceneNumber);
-		Engine.Frame ();
-		Assert.Equal ("LoadingScene", Engine.sceneName);
+		Host.Go (go, sceneNumber);
 	}
 
 	[Fact]

@@ -120,10 +120,7 @@ public class Scene1To3Tests
 			Engine.Run (1.1f);
 			Assert.Equal (-3.32f, f[3].transform.position.x);
 		}
-		Host.Click (s.Go4Button);
-		Assert.Equal (2, LoadingScene.SceneNumber);
-		Engine.Frame ();
-		Assert.Equal ("LoadingScene", Engine.sceneName);
+		Host.Go (s.Go4Button, 2);
 	}
 
 	static Scene2 BuildScene2 ()
@@ -185,10 +182,7 @@ public class Scene1To3Tests
 		Host.RunUntil (() => s.indicator.transform.position.x == 1.3f);
 		Assert.Null (GameObject.Find ("Boy"));
 		Assert.Equal (-4.27f, GameObject.Find ("BG").transform.position.x);
-		Host.Click (GameObject.Find ("go_2"));
-		Assert.Equal (3, LoadingScene.SceneNumber);
-		Engine.Frame ();
-		Assert.Equal ("LoadingScene", Engine.sceneName);
+		Host.Go (GameObject.Find ("go_2"), 3);
 	}
 
 	[Fact]

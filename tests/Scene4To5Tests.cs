@@ -129,10 +129,7 @@ public class Scene4Tests
 		Assert.Equal (10, s.injection.transform.position.x);
 		Assert.Equal (10, place.transform.position.x);
 		Assert.Equal (3.61f, go.transform.position.x);
-		Host.Click (go);
-		Assert.Equal (5, LoadingScene.SceneNumber);
-		Engine.Frame ();
-		Assert.Equal ("LoadingScene", Engine.sceneName);
+		Host.Go (go, 5);
 	}
 
 	[Fact]
@@ -195,10 +192,7 @@ public class Scene4_2Tests
 		Assert.Equal (8, go.transform.position.x);
 		Engine.Run (1.1f);
 		Assert.Equal (3.77f, go.transform.position.x);
-		Host.Click (go);
-		Assert.Equal (6, LoadingScene.SceneNumber);
-		Engine.Frame ();
-		Assert.Equal ("LoadingScene", Engine.sceneName);
+		Host.Go (go, 6);
 	}
 }
 
@@ -257,9 +251,6 @@ public class Scene5Tests
 		}
 		Engine.Run (1.1f);
 		Assert.Equal (3.62f, go.transform.position.x);
-		Host.Click (go);
-		Assert.Equal (7, LoadingScene.SceneNumber);
-		Engine.Frame ();
-		Assert.Equal ("LoadingScene", Engine.sceneName);
+		Host.Go (go, 7);
 	}
 }

@@ -75,14 +75,6 @@ public class Scene6To7Tests
 		Host.RunUntil (next);
 	}
 
-	static void Go (int sceneNumber)
-	{
-		Host.Click (GameObject.Find ("go"));
-		Assert.Equal (sceneNumber, LoadingScene.SceneNumber);
-		Engine.Frame ();
-		Assert.Equal ("LoadingScene", Engine.sceneName);
-	}
-
 	[Fact]
 	public void Scene6FruitMilkAndGrinderMachinesRunInTurnThenGoLoadsScene8 ()
 	{
@@ -121,7 +113,7 @@ public class Scene6To7Tests
 		Press ("chocolate_move_on_button", () => T ("go").position.x == 3.57f);
 		Assert.Equal (0.68f, T ("straight_chocolate_3").localScale.x);
 		Assert.Equal (0.69f, T ("straight_chocolate_4").localScale.x);
-		Go (8);
+		Host.Go (GameObject.Find ("go"), 8);
 	}
 
 	[Fact]
@@ -180,6 +172,6 @@ public class Scene6To7Tests
 		Host.RunUntil (() => Open ("gas_off_button"), 0.2f);
 		Assert.False (Running ("fire") || Running ("fired_chocolate"));
 		Press ("gas_off_button", () => T ("go").position.x == 3.75f);
-		Go (9);
+		Host.Go (GameObject.Find ("go"), 9);
 	}
 }

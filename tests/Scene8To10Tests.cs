@@ -16,14 +16,6 @@ public class Scene8To10Tests
 		return GameObject.Find (name).GetComponent<tk2dButton> ();
 	}
 
-	static void LoadsWithGo (GameObject go, int sceneNumber)
-	{
-		Host.Click (go);
-		Assert.Equal (sceneNumber, LoadingScene.SceneNumber);
-		Engine.Frame ();
-		Assert.Equal ("LoadingScene", Engine.sceneName);
-	}
-
 	[Fact]
 	public void TwoRoundsFillTheirMouldsInTurnAndTheThirdBeltRunBringsGo ()
 	{
@@ -76,7 +68,7 @@ public class Scene8To10Tests
 		Host.RunUntil (() => go.transform.position.x == 3.41f);
 		Assert.Equal (17.43f, lines.localPosition.x, 4);
 		Assert.False (Button ("belt_down_button").enabled);
-		LoadsWithGo (go, 10);
+		Host.Go (go, 10);
 	}
 
 	[Fact]
@@ -119,7 +111,7 @@ public class Scene8To10Tests
 		Host.RunUntil (() => go.transform.position.x == 2.87f);
 		Assert.Equal (-0.09f, GameObject.Find ("freezer_not_working").transform.position.x, 4);
 		Assert.Equal (8.96f, GameObject.Find ("vehicle").transform.position.x, 4);
-		LoadsWithGo (go, 11);
+		Host.Go (go, 11);
 	}
 
 	[Fact]
@@ -155,6 +147,6 @@ public class Scene8To10Tests
 		Assert.Equal (7.8f, panel.position.x, 4);
 		Engine.Run (0.1f);
 		Assert.All (ice, p => Assert.Equal (1f, p.transform.localScale.y));
-		LoadsWithGo (go, 12);
+		Host.Go (go, 12);
 	}
 }
