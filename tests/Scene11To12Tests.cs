@@ -121,7 +121,7 @@ public class Scene11To12Tests
 		Host.Click (GameObject.Find ("upButton"));
 		Host.RunUntil (() => go.transform.position.x == 3.61f);
 		Assert.Equal (16, Find ("lines_parent").position.x);
-		Assert.Empty (buttons.Where (On));
+		Assert.DoesNotContain (buttons, On);
 		Host.Go (go, 14);
 	}
 }
