@@ -1,12 +1,13 @@
 // Stand-in for 2D Toolkit's button (tk2dButton) and its tk2dRuntime.TileMap namespace: the button
-// holds the target object and message name that a scene gives it, and sends that message when the
-// engine reports a click on it.
+// holds the target object, message name and message value that a scene gives it, and sends that
+// message, with the value where one is set, when the engine reports a click on it.
 using UnityEngine;
 
 public class tk2dButton : MonoBehaviour
 {
 	public GameObject targetObject;
 	public string messageName;
+	public object messageParameter;
 
 	/// <summary>
 	/// The engine's mouse-up on the button is its click; a disabled or inactive button does nothing.
@@ -14,7 +15,7 @@ public class tk2dButton : MonoBehaviour
 	void OnMouseUp ()
 	{
 		if (enabled && gameObject.activeInHierarchy && targetObject != null) {
-			targetObject.SendMessage (messageName);
+			targetObject.SendMessage (messageName, messageParameter);
 		}
 	}
 }

@@ -134,9 +134,15 @@ public class Scene1To3Tests
 		s.fruitPos = Enumerable.Range (0, 4).Select (i => Host.Make ("slot", i - 2, -3)).ToArray ();
 		s.indicatorPos = new[] { new Vector3 (-2, 0), new Vector3 (1.3f, 0) };
 		GameObject[] sets = { s.appleSet = Host.Make ("appleSet"), s.bananaSet = Host.Make ("bananaSet"), s.strawberySet = Host.Make ("strawberySet") };
-		GameObject[][] fruits = sets.Select (set => Enumerable.Range (0, 15).Select (i => Host.Make ("fruit", i * 0.4f - 3, 1, set)).ToArray ()).ToArray ();
-		foreach (GameObject fruit in fruits.SelectMany (f => f)) {
-			fruit.AddComponent<tk2dButton> ();
+		// Fifteen apples and strawberries, five bananas, each a button that sends its own index.
+		GameObject[][] fruits = sets.Select (set => Enumerable.Range (0, set == s.bananaSet ? 5 : 15).Select (i => Host.Make ("fruit", i * 0.4f - 3, 1, set)).ToArray ()).ToArray ();
+		foreach (GameObject[] kind in fruits) {
+			for (int i = 0; i < kind.Length; i++) {
+				tk2dButton button = kind[i].AddComponent<tk2dButton> ();
+				button.targetObject = s.gameObject;
+				button.messageName = "appleClick";
+				button.messageParameter = i;
+			}
 		}
 		s.apples = fruits[0];
 		s.banana = fruits[1];
@@ -160,20 +166,26 @@ public class Scene1To3Tests
 			Assert.Equal (new[] { kind == 0, kind == 1, kind == 2 }, new[] { s.appleSet, s.bananaSet, s.strawberySet }.Select (g => g.activeSelf));
 			GameObject[] fruits = new[] { s.apples, s.banana, s.strawberry }[kind];
 			GameObject boy = GameObject.Find ("Boy"), go = GameObject.Find ("go");
+			int[] taps = { 3, 1, 4, 2 };
 			for (int n = 0; n < 4; n++) {
-				GameObject fruit = fruits[n + 1];
-				s.gameObject.SendMessage ("appleClick", n + 1);
+				GameObject fruit = fruits[taps[n]];
+				Host.Click (fruit);
 				Assert.False (On (fruits[0]));
+				// A tap while the pair walks and cuts does nothing.
+				Host.Click (fruits[0]);
 				Host.RunUntil (() => s.CuttingSound.isPlaying);
 				Assert.True (boy.transform.position == fruit.transform.position + new Vector3 (1.24f, -3.69f));
 				Host.RunUntil (() => fruit.transform.parent == GameObject.Find ("Girls").transform);
 				Assert.True (fruit.transform.position == s.fruitPos[n].transform.position);
+				Assert.Equal (new Vector3 (-3, 1), fruits[0].transform.position);
 				Assert.True (On (fruits[0]));
 				Assert.Equal (9, go.transform.position.x);
 			}
 			// A fifth tap is ignored.
-			s.gameObject.SendMessage ("appleClick", 0);
+			Host.Click (fruits[0]);
 			Assert.True (On (fruits[0]));
+			Engine.Frame ();
+			Assert.Equal (new Vector3 (-3, 1), fruits[0].transform.position);
 			Engine.Run (1.1f);
 			Assert.Equal (2.3f, go.transform.position.x);
 			Host.Click (go);
