@@ -172,7 +172,8 @@ public class iTween : MonoBehaviour
 		string[] axes = { "x", "y", "z" };
 		float[] amounts = axes.Select (a => args.ContainsKey (a) ? Number (args[a]) : 0).ToArray ();
 		if (kind == "rotate") {
-			to = from + new Vector3 (amounts[0], amounts[1], amounts[2]);
+			// RotateBy's amounts are whole turns.
+			to = from + new Vector3 (amounts[0] * 360, amounts[1] * 360, amounts[2] * 360);
 		} else {
 			to = new Vector3 (args.ContainsKey ("x") ? amounts[0] : to.x, args.ContainsKey ("y") ? amounts[1] : to.y, args.ContainsKey ("z") ? amounts[2] : to.z);
 		}

@@ -30,8 +30,10 @@ public class MenuTests
 		Assert.Equal (1, TeldetixAli.bannersShown);
 
 		Transform tyre = GameObject.Find ("tyre_1").transform;
-		Engine.Run (10);
-		Assert.NotEqual (0, tyre.localEulerAngles.z);
+		Engine.Run (1);
+		// RotateBy's -360 is in whole turns: 360 turns back in ten seconds.
+		Assert.InRange (tyre.localEulerAngles.z, -12960 - 250, -12960 + 250);
+		Engine.Run (9);
 		Assert.True (GameObject.Find ("truck").transform.position.x > 0.62f);
 		Engine.Run (5.1f);
 		Assert.Equal (new Vector3 (0.62f, 8), GameObject.Find ("truck").transform.position);
