@@ -299,21 +299,22 @@ public class Scene2 : MonoBehaviour {
 		// index.
 		num2 ++ ;
 		
+		// Only the fruits still on the tree, not those the Girls hold, can be tapped again.
 		if(GameManager.Instance.FruitNumber == 1){
 			for(int i=0 ; i <= 14 ; i++){
-				apples[i].GetComponent<tk2dButton>().enabled = true;
+				apples[i].GetComponent<tk2dButton>().enabled = apples[i].transform.parent != GameObject.Find("Girls").transform;
 			}
 		}
 		
 		if(GameManager.Instance.FruitNumber == 2){
 			for(int i=0 ; i <= 4 ; i++){
-				banana[i].GetComponent<tk2dButton>().enabled = true;
+				banana[i].GetComponent<tk2dButton>().enabled = banana[i].transform.parent != GameObject.Find("Girls").transform;
 			}
 		}
 		
 		if(GameManager.Instance.FruitNumber == 3){
 			for(int i=0 ; i <= 14 ; i++){
-				strawberry[i].GetComponent<tk2dButton>().enabled = true;
+				strawberry[i].GetComponent<tk2dButton>().enabled = strawberry[i].transform.parent != GameObject.Find("Girls").transform;
 			}
 		}
 		

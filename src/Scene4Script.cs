@@ -75,8 +75,8 @@ public class Scene4Script : MonoBehaviour {
 		{
 			soap.GetComponent<Animator>().enabled = true;
 		}
-		// Water runs during steps 2 and 3 while the mouse is held, and stops at other times.
-		if ((GameManager.Instance.sequnceNumber==2||GameManager.Instance.sequnceNumber==3) && GameManager.Instance.MousePresed) 
+		// Water runs during step 2 while the mouse is held, and stops at other times.
+		if (GameManager.Instance.sequnceNumber==2 && GameManager.Instance.MousePresed) 
 		{ 	
 				shower.GetComponent<Animator> ().enabled = false;
 				waterParticleSystem.Play ();

@@ -9,6 +9,11 @@ public class pipeCollider : MonoBehaviour {
 	public AudioSource pipeMove;
 	public AudioSource MilkingSound;
 
+	/// <summary>
+	/// Set by the first forWait, so the finish runs once though both scale tweens call it.
+	/// </summary>
+	private bool finishing = false;
+
 	void Start () {
 	
 	}
@@ -18,8 +23,8 @@ public class pipeCollider : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Snaps the pipe into place and starts both scale tweens. Each one calls forWait when done, so
-	/// goButtonShow can start twice, at 2 s and at 6 s.
+	/// Snaps the pipe into place and starts both scale tweens. Each one calls forWait when done, but
+	/// only the first, at 2 s, starts goButtonShow.
 	/// </summary>
 	void OnTriggerEnter(Collider other){
 		if (other.gameObject.tag == "pipe") {
@@ -35,14 +40,17 @@ public class pipeCollider : MonoBehaviour {
 	}
 
 	void forWait(){
-		StartCoroutine (goButtonShow());
+		if (!finishing) {
+			finishing = true;
+			StartCoroutine (goButtonShow());
+		}
 	}
 
 	IEnumerator goButtonShow(){
 
 		MilkingSound.Play ();
-		// The go button appears six seconds after each forWait call, once the milking sound has
-		// played.
+		// The go button appears six seconds after the first forWait call, once the milking sound
+		// has played.
 		yield return new WaitForSeconds (6f);
 		MilkingSound.Stop ();
 		complParticle.Play ();

@@ -179,6 +179,8 @@ public class Scene1To3Tests
 				Assert.True (fruit.transform.position == s.fruitPos[n].transform.position);
 				Assert.Equal (new Vector3 (-3, 1), fruits[0].transform.position);
 				Assert.True (On (fruits[0]));
+				// A fruit already collected can't be tapped again.
+				Assert.False (On (fruit));
 				Assert.Equal (9, go.transform.position.x);
 			}
 			// A fifth tap is ignored.

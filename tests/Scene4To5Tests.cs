@@ -62,7 +62,8 @@ public class Scene4Tests
 			for (int j = 0; j < 3; j++) {
 				Assert.Equal (j == i, sounds[j].isPlaying);
 			}
-			Assert.Equal (i > 0, s.waterParticleSystem.isPlaying);
+			// Water runs only for the shower, not while the towel dries.
+			Assert.Equal (i == 1, s.waterParticleSystem.isPlaying);
 		}
 		foreach (GameObject target in targets) {
 			if (target == targets[^1]) {
@@ -192,6 +193,10 @@ public class Scene4_2Tests
 		Assert.Equal (8, go.transform.position.x);
 		Engine.Run (1.1f);
 		Assert.Equal (3.77f, go.transform.position.x);
+		// The finish plays once, not again when the second fill ends.
+		spot.complParticle.Stop ();
+		Engine.Run (4);
+		Assert.False (spot.complParticle.isPlaying);
 		Host.Go (go, 6);
 	}
 }
