@@ -305,7 +305,7 @@ public class Scene12 : MonoBehaviour
     void cashewOffButton()
     {
         buttonSound.Play();
-        particle5.Play();
+        particle4.Play();
         GameObject.Find("on_button_2").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 
         GameObject.Find("round_cutter_1").GetComponent<Animator>().enabled = false;
@@ -360,6 +360,7 @@ public class Scene12 : MonoBehaviour
 
     void enableGoButton()
     {
+        beltOnSound.Stop();
         particle.Play();
         particleSound.Play();
         iTween.MoveTo(GameObject.Find("go"), iTween.Hash("x", 3.61, "easetype", "easeInOutBounce"));

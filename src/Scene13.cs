@@ -385,6 +385,10 @@ public class Scene13 : MonoBehaviour {
 	}
 
 	void goButtonEnable(){
+		beltOnSound.Stop();
+		for (int i=0;i<=20;i=i+1) {
+			GameObject.Find("wheel ("+i+")").GetComponent<Animator>().enabled =false;
+		}
 		particle.Play ();
 		particleSound.Play ();
 		iTween.MoveTo(GameObject.Find("go"),iTween.Hash("x",3.41f,"easetype",iTween.EaseType.easeInOutBounce));

@@ -560,6 +560,13 @@ public class Scene14 : MonoBehaviour {
 	/// </summary>
 	void goButtonEnable()
 	{
+		beltOnSound.Stop ();
+
+		for (int i = 0; i <= 20; i++)
+		{
+			GameObject.Find ("wheel (" + i + ")").GetComponent<Animator> ().enabled = false;
+		}
+
 		particle.Play ();
 		particleSound.Play ();
 

@@ -48,9 +48,9 @@ public class Scene15 : MonoBehaviour {
 	void fallBoyChocolatePack(){
 		iTween.MoveTo(GameObject.Find("helicopter"),iTween.Hash("x",-0.248f,"time",1.4f,"easetype",iTween.EaseType.linear,"onComplete","fallPack2","onCompleteTarget",this.gameObject));
 		GameObject.Find ("pack_boy").transform.parent = GameObject.Find ("Scene_15").transform;
-		// The onComplete names a coroutine. The StartCoroutine call on the next line is what
-		// starts the arm animation 1 s after the drop begins.
-		iTween.MoveTo(GameObject.Find("pack_boy"),iTween.Hash("y",-1.813f,"time",2f,"easetype",iTween.EaseType.linear,"islocal",true,"onComplete","playBoyAnim","onCompleteTarget",this.gameObject));
+		// The StartCoroutine call on the next line starts the arm animation 1 s after the drop
+		// begins.
+		iTween.MoveTo(GameObject.Find("pack_boy"),iTween.Hash("y",-1.813f,"time",2f,"easetype",iTween.EaseType.linear,"islocal",true));
 		StartCoroutine(playBoyAnim());
 	}
 

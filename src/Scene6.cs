@@ -8,6 +8,8 @@ public class Scene6 : MonoBehaviour {
     private int step=1;
     private float rand1;
     private float rand2;
+    // Set by the first of the 34 fruit tweens to land, so the drop step runs once.
+    private bool fruitsDropped = false;
     public GameObject fruitParent1;
     public GameObject fruitParent2;
     public GameObject TextImage;
@@ -117,6 +119,9 @@ public class Scene6 : MonoBehaviour {
 
     }
     void enableFruitOnButton2() {
+        if (fruitsDropped)
+            return;
+        fruitsDropped = true;
         dropSound.Play();
         fruitParent1.transform.parent = fruitParent2.transform;
         GameObject.Find("fruit_on_button").GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);

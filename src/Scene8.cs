@@ -370,6 +370,12 @@ public class Scene8 : MonoBehaviour {
 	}
 
 	void goButtonEnable() {
+		beltSound.Stop ();
+
+		for (int i=0; i<=20; i++) {
+			GameObject.Find ("wheel ("+i+")").GetComponent<Animator> ().enabled = false;
+		}
+
 		particle.Play ();
 		particleSound.Play ();
 

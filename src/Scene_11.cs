@@ -245,7 +245,8 @@ public class Scene_11 : MonoBehaviour
 		// 3 for the next step.
 		indicator.transform.position = indicatorPos [1];
 		iTween.MoveTo (indicator, iTween.Hash ("y",-1.24f, "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
-		GameObject.Find ("upButton").GetComponent<tk2dButton> ().enabled = true;
+		// After the sixth shape the belt has no further move, so its button stays off.
+		GameObject.Find ("upButton").GetComponent<tk2dButton> ().enabled = shapeNo <= 6;
 		GameObject.Find ("round_cutter_2").GetComponent<Animator> ().enabled = false;
 		GameObject.Find ("round_cutter_1").GetComponent<Animator> ().enabled = false;
 	}

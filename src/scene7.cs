@@ -411,6 +411,7 @@ public class scene7 : MonoBehaviour
     {
         // Stops new smoke only; particles already emitted finish their lifetime.
         smokeParticle.Stop();
+        fire.SetActive(false);
         buttonSOUND.Play();
         // gasOnParticle is reused for the off press as the same click effect.
         gasOnParticle.Play();

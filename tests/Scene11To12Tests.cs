@@ -60,7 +60,7 @@ public class Scene11To12Tests
 			Assert.InRange (Find (shapes[i]).position.x, 1.9f, 2.1f);
 			Assert.InRange (Find (shapes[i]).position.y, -0.7f, -0.3f);
 		}
-		Host.RunUntil (() => On ("upButton"));
+		Host.RunUntil (() => machine.position.x == 0);
 		Assert.Equal (7, scene.shapeNo);
 		Assert.False (scene.indicator.activeSelf);
 		Assert.Equal (3.81f, Find ("go").position.x);
